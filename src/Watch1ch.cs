@@ -1,0 +1,25 @@
+using UnityEngine;
+
+/// <summary>
+/// Lets other code press channel 1 remotely through a PlayerPrefs flag.
+/// </summary>
+public class Watch1ch : MonoBehaviour
+{   
+
+    void Start()
+    {
+        // Clears any stale flag left over from an earlier session.
+        PlayerPrefs.SetInt("Chanel1",0);
+    }
+
+    void Update()
+    {
+        if (PlayerPrefs.GetInt("Chanel1") == 1)
+        {
+            // Sends a full press and release, then resets the flag so it fires once.
+            GetComponent<ButtonEngine>().OnPress(true);
+            GetComponent<ButtonEngine>().OnPress(false);
+            PlayerPrefs.SetInt("Chanel1",0);
+        }
+    }
+}
