@@ -45,8 +45,8 @@ public class RecordListSystem : MonoBehaviour {
 			LINE_HEIGHT = LinePrefab.GetComponent<UIWidget>().height;
 		
 			//Creating the lines of the list, we can make a large list if we want
-			for(int h = 0; h < 29; h++){
-			// Builds lines 0 to 28, so the 30th label pair is never shown.
+			for(int h = 0; h < 30; h++){
+			// One line for each of the 30 loops.
 			CreateLine(h);	
 			}
 					
