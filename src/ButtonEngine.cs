@@ -77,6 +77,9 @@ public class ButtonEngine : MonoBehaviour
     {
         // Read each frame so the master slider scales every channel immediately.
         masterVol = GameObject.Find("MasterVolume").GetComponent<UISlider>().value;
+        // The channel's own Pan and Pitch knobs set its pan and pitch.
+        setPan(transform.FindChild("Pan").GetComponent<UIFader>().value);
+        setPitch(transform.FindChild("Pitch").GetComponent<UIFader>().value);
         
             // While any solo is active, setVolume is skipped here and soloDispatcher sets the
             // volume instead.
