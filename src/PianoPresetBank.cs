@@ -48,8 +48,8 @@ public class PianoPresetBank : MonoBehaviour
 	}
 
     /// <summary>
-    /// The mapping is not in order: 1 loads preset2, 2 loads preset1, 3 loads preset3. Any other
-    /// number changes no clip but still rewrites the label.
+    /// 1 loads preset1, 2 loads preset2, 3 loads preset3. Any other number changes no clip but
+    /// still rewrites the label.
     /// </summary>
     public void ChangePreset(int PN)
     {
@@ -61,7 +61,7 @@ public class PianoPresetBank : MonoBehaviour
 
             for (int n = 0; n < kick_for_PresetBankClass.Length; n++)
             {
-                kick_for_PresetBankClass[n].GetComponent<AudioSource>().clip = kick_for_PresetBankClass[n].GetComponent<PianoPresetBank>().preset1;
+                kick_for_PresetBankClass[n].GetComponent<AudioSource>().clip = kick_for_PresetBankClass[n].GetComponent<PianoPresetBank>().preset2;
             }
         }
 
@@ -71,7 +71,7 @@ public class PianoPresetBank : MonoBehaviour
 
             for (int n = 0; n < kick_for_PresetBankClass.Length; n++)
             {
-                kick_for_PresetBankClass[n].GetComponent<AudioSource>().clip = kick_for_PresetBankClass[n].GetComponent<PianoPresetBank>().preset2;
+                kick_for_PresetBankClass[n].GetComponent<AudioSource>().clip = kick_for_PresetBankClass[n].GetComponent<PianoPresetBank>().preset1;
             }
         }
 
