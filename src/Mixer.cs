@@ -131,12 +131,15 @@ public class Mixer : MonoBehaviour
 			foreach(AudioSource audio in audios)
 				aSource_go.Add (audio.gameObject);
 
+		// initialise channel data script on each added audio source object
+		for(int i = num_channels; i < aSource_go.Count; i++)
+			aSource_go[i].AddComponent<Channel>().Init(this, i);
+
 		// get number of audio sources in list
 		num_channels	= aSource_go.Count;
 
 		// re-initialise channel variables
 		channel_levels				= new float[num_channels];
-		// Objects added here get no Channel component, so their buffers stay silent.
 		channels_data				= new float[num_channels][];
 
 		for(int i = 0; i < num_channels; i++)
