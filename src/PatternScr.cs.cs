@@ -18,6 +18,10 @@ public class PatternScr : MonoBehaviour {
 	}
 	
 	public void ChangePattern(int arrowCode){
+		//The steps as they stand on screen go to the DotsMassive first
+		for(int i = 1; i <= 5; i++)
+			for(int g = 1; g <= 8; g++)
+				MainMassive.DotsMassive[i-1, g-1] = GameObject.Find("LineWidget"+i).transform.FindChild("Elem"+g).GetComponent<StateOfTheElement>().ElementIsActive ? 1 : 0;
 		//Here we save current pattern massive to the main one default massive of a second mode sequencer [DotsMassive]
 		switch(patternNumber){
 		case 1:
