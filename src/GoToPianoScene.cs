@@ -34,6 +34,12 @@ public class GoToPianoScene : MonoBehaviour {
         if (pressed)
         {
             GetComponent<UISprite>().spriteName = "btn_left-2_normal";
+            // Wraps 3 back to 1.
+            sceneNumber += 1;
+            if (sceneNumber > 3)
+            {
+                sceneNumber = 1;
+            }
             // Each value shows one screen: 1 mixer, 2 piano, 3 sequencer.
             if (sceneNumber == 1)
             {
@@ -62,12 +68,6 @@ public class GoToPianoScene : MonoBehaviour {
                 GameObject.Find("PanelDM").GetComponent<UITexture>().color = new Vector4(1f, 1f, 1f, 1f);
                 GameObject.Find("PianoBackground").GetComponent<UISprite>().color = new Vector4(1f, 1f, 1f, 0);
                 
-            }
-            // Wraps 3 back to 1.
-            sceneNumber += 1;
-            if (sceneNumber > 3)
-            {
-                sceneNumber = 1;
             }
 
         }
