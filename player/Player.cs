@@ -62,7 +62,7 @@ public class Player
                 Touch(path).GetComponent<UISlider>().value = Number(values[0]);
                 break;
             case "send":
-                Object(path).SendMessage(values[0]);
+                Find(path).SendMessage(values[0]);
                 break;
             case "pointer":
                 Input.mousePosition = new Vector3(Number(args[0]), Number(args[1]), 0f);
@@ -80,7 +80,7 @@ public class Player
                 break;
             case "show":
                 StringBuilder shown = new StringBuilder(path + "\n");
-                foreach (Component c in Object(path).GetComponents<Component>())
+                foreach (Component c in Find(path).GetComponents<Component>())
                     shown.Append("  " + Describe(c) + "\n");
                 return shown.ToString();
             default:
@@ -91,12 +91,12 @@ public class Player
 
     static float Number(string text) => float.Parse(text, CultureInfo.InvariantCulture);
 
-    static GameObject Object(string path) => Scene.Find(path) ?? throw new ArgumentException("no object at this path");
+    static GameObject Find(string path) => Scene.Find(path) ?? throw new ArgumentException("no object at this path");
 
     // A touch reaches the object unless a disabled collider on it blocks it.
     static GameObject Touch(string path)
     {
-        GameObject go = Object(path);
+        GameObject go = Find(path);
         Collider collider = go.GetComponent<Collider>();
         if (collider != null && !collider.enabled)
             throw new InvalidOperationException("touch blocked, its collider is disabled");
