@@ -84,7 +84,7 @@ public static class Scene
     static void BuildMixer()
     {
         GameObject line = Prefab(Add("RecordLine", new UILabel { height = 40 }, new LineScript(), new BoxCollider()));
-        Add("Panel", Screen(new UIPanel())).Attach(new UITexture());
+        Add("Panel", Screen(new UIPanel()));
         Add("Panel/ChanelAnchor", new UIWidget { width = 1000 }, new ReplaceMixerChanels());
         string[] parts = { "BASS 1", "BASS 2", "BASS 3", "BASS 4", "DRUM 1" };
         GameObject[] buttons = new GameObject[5];
@@ -137,7 +137,7 @@ public static class Scene
 
     static void BuildSequencer()
     {
-        Add("PanelDM", Screen(new UISprite { spriteName = "panel_dm", alpha = 0f })).Attach(new UITexture { alpha = 0f });
+        Add("PanelDM", Screen(new UISprite { spriteName = "panel_dm", alpha = 0f }));
         for (int i = 1; i <= 5; i++)
         {
             Add("PanelDM/LineWidget" + i);
@@ -231,7 +231,6 @@ public static class Scene
             Add(screens[i - 1], new UISprite { spriteName = "btn_" + screens[i - 1] }, new ChangeSceneButtons { sceneCode = i }, new BoxCollider());
         Add("NextScreen", new UISprite { spriteName = "btn_right-2_normal" }, new GoToPianoScene(), new BoxCollider());
         Add("PrevScreen", new UISprite { spriteName = "btn_left-2_normal" }, new GoToMixerScene(), new BoxCollider());
-        Add("MainBack", new UITexture { alpha = 0f });
         Add("BG_texture", new UITexture { width = 1200 });
         Add("ButtonToAllElements", new UISprite { spriteName = "btn_mx-sw-all_disabled" }, new CommonTweenScale { sceneCode = 1 }, new BoxCollider());
         string[] colliders = { "MixerPanelCollider", "PianoPanelCollider", "DMCollider" };

@@ -30,31 +30,31 @@ public class GoToMixerScene : MonoBehaviour {
         if (pressed)
         {
             GetComponent<UISprite>().spriteName = "btn_left-2_normal";
-            // Shows the screen before the current one: 1 leads to the sequencer, 3 to the main
-            // back screen, 2 to the mixer.
+            // Shows the screen before the current one: 1 leads to the sequencer, 3 to the piano,
+            // 2 to the mixer.
             if (GoToPianoScene.sceneNumber == 1)
             {
-                GameObject.Find("Panel").GetComponent<UITexture>().color = invisible;
-                GameObject.Find("MainBack").GetComponent<UITexture>().color = invisible;
-                GameObject.Find("PanelDM").GetComponent<UITexture>().color = white;
+                GameObject.Find("Panel").GetComponent<UIPanel>().alpha = 0;
+                GameObject.Find("PianoBackground").GetComponent<UISprite>().color = invisible;
+                GameObject.Find("PanelDM").GetComponent<UISprite>().color = white;
             }
 
 
             if (GoToPianoScene.sceneNumber == 3)
             {
-                GameObject.Find("PanelDM").GetComponent<UITexture>().color = invisible;
+                GameObject.Find("PanelDM").GetComponent<UISprite>().color = invisible;
 
                 
-                GameObject.Find("Panel").GetComponent<UITexture>().color = invisible;
-                GameObject.Find("MainBack").GetComponent<UITexture>().color = white;
+                GameObject.Find("Panel").GetComponent<UIPanel>().alpha = 0;
+                GameObject.Find("PianoBackground").GetComponent<UISprite>().color = white;
             }
 
             if (GoToPianoScene.sceneNumber == 2)
             {
-                GameObject.Find("MainBack").GetComponent<UITexture>().color = invisible;
-                GameObject.Find("PanelDM").GetComponent<UITexture>().color = invisible;
+                GameObject.Find("PianoBackground").GetComponent<UISprite>().color = invisible;
+                GameObject.Find("PanelDM").GetComponent<UISprite>().color = invisible;
 
-                GameObject.Find("Panel").GetComponent<UITexture>().color = white;
+                GameObject.Find("Panel").GetComponent<UIPanel>().alpha = 1f;
             }
             // Wraps below 1 to 3, keeping the shared counter in 1..3.
             GoToPianoScene.sceneNumber -= 1;

@@ -45,7 +45,7 @@ public class GoToPianoScene : MonoBehaviour {
             {
                 
                 GameObject.Find("PianoBackground").GetComponent<UISprite>().color = new Vector4(1f,1f,1f,0);
-                GameObject.Find("PanelDM").GetComponent<UITexture>().color = new Vector4(1f, 1f, 1f, 0);
+                GameObject.Find("PanelDM").GetComponent<UISprite>().color = new Vector4(1f, 1f, 1f, 0);
                 GameObject.Find("Panel").GetComponent<UIPanel>().alpha = 1f;
 
             }
@@ -57,7 +57,7 @@ public class GoToPianoScene : MonoBehaviour {
 
                 
                 GameObject.Find("PianoBackground").GetComponent<UISprite>().color = new Vector4(1f, 1f, 1f, 1f);
-                GameObject.Find("PanelDM").GetComponent<UITexture>().color = new Vector4(1f, 1f, 1f, 0);
+                GameObject.Find("PanelDM").GetComponent<UISprite>().color = new Vector4(1f, 1f, 1f, 0);
             }
 
             
@@ -65,7 +65,7 @@ public class GoToPianoScene : MonoBehaviour {
             if(sceneNumber == 3)
             {
                 GameObject.Find("Panel").GetComponent<UIPanel>().alpha = 0;
-                GameObject.Find("PanelDM").GetComponent<UITexture>().color = new Vector4(1f, 1f, 1f, 1f);
+                GameObject.Find("PanelDM").GetComponent<UISprite>().color = new Vector4(1f, 1f, 1f, 1f);
                 GameObject.Find("PianoBackground").GetComponent<UISprite>().color = new Vector4(1f, 1f, 1f, 0);
                 
             }

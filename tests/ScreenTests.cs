@@ -4,31 +4,36 @@ using Xunit;
 public class ScreenTests : SceneTest
 {
     // Panel (mixer), PanelDM (sequencer), PianoBackground: the alphas that the scripts set.
-    static float[] Shown(bool texture) => new[] { Get<UIPanel>("Panel").alpha, texture ? Get<UITexture>("PanelDM").alpha : Get<UISprite>("PanelDM").alpha, Get<UISprite>("PianoBackground").alpha };
+    static float[] Shown() => new[] { Get<UIPanel>("Panel").alpha, Get<UISprite>("PanelDM").alpha, Get<UISprite>("PianoBackground").alpha };
 
     [Fact]
     public void ScreenButtonsShowTheirScreen()
     {
         Run("press ToSeq");
-        Assert.Equal(new[] { 0f, 1f, 0f }, Shown(false));
+        Assert.Equal(new[] { 0f, 1f, 0f }, Shown());
         Run("press ToPiano");
-        Assert.Equal(new[] { 0f, 0f, 1f }, Shown(false));
+        Assert.Equal(new[] { 0f, 0f, 1f }, Shown());
         Run("press ToMixer");
-        Assert.Equal(new[] { 1f, 0f, 0f }, Shown(false));
+        Assert.Equal(new[] { 1f, 0f, 0f }, Shown());
     }
 
     [Fact]
-    public void NextScreenStepsFromTheMixerToThePianoTheSequencerAndBack()
+    public void NextAndPreviousStepThroughTheScreensOneAtATime()
     {
         Run("press NextScreen");
-        Assert.Equal(new[] { 0f, 0f, 1f }, Shown(true));
+        Assert.Equal(new[] { 0f, 0f, 1f }, Shown());
         Run("press NextScreen");
-        Assert.Equal(new[] { 0f, 1f, 0f }, Shown(true));
+        Assert.Equal(new[] { 0f, 1f, 0f }, Shown());
         Run("press NextScreen");
-        Assert.Equal(new[] { 1f, 0f, 0f }, Shown(true));
+        Assert.Equal(new[] { 1f, 0f, 0f }, Shown());
         Run("press PrevScreen");
-        Assert.Equal(1f, Get<UITexture>("PanelDM").alpha);
-        Assert.Equal(3, GoToPianoScene.sceneNumber);
+        Assert.Equal(new[] { 0f, 1f, 0f }, Shown());
+        Run("press PrevScreen");
+        Assert.Equal(new[] { 0f, 0f, 1f }, Shown());
+        Run("press PrevScreen");
+        Assert.Equal(new[] { 1f, 0f, 0f }, Shown());
+        Run("press ToSeq", "press NextScreen");
+        Assert.Equal(new[] { 0f, 0f, 1f }, Shown());
     }
 
     [Fact]
@@ -45,7 +50,7 @@ public class ScreenTests : SceneTest
         Assert.Equal(new Vector3(1f, 1f, 1f), Scene.Find("PanelDM").transform.localScale);
         Assert.Equal(new Vector3(), Scene.Find("PanelDM").transform.localPosition);
         Assert.Equal(3, GLOBAL_VARIABLES.sceneCode);
-        Assert.Equal(new[] { 0f, 1f, 0f }, Shown(false));
+        Assert.Equal(new[] { 0f, 1f, 0f }, Shown());
         Assert.Equal(0f, Get<UISprite>("DMCollider").alpha);
     }
 }
