@@ -29,6 +29,7 @@ public class MuteButton : MonoBehaviour {
 					else{
 					Mute = false;
 					}
+					GameObject.Find("Harvester_DM").GetComponent<Mixer>().mute = Mute;
 				}
 	      	
 	}

@@ -111,12 +111,14 @@ public class SequencerTests : SceneTest
     }
 
     [Fact]
-    public void SeqMuteFlipsTheMute()
+    public void SeqMuteSilencesTheSequencer()
     {
-        Run("press SeqMute");
+        Run("press LineWidget1/Elem1", "press PlayButton", "press SeqMute", "frames 37");
         Assert.True(MuteButton.Mute);
-        Run("press SeqMute");
+        Assert.Equal(0f, Get<Mixer>("Harvester_DM").level);
+        Run("press SeqMute", "frames 2");
         Assert.False(MuteButton.Mute);
+        Assert.True(Get<Mixer>("Harvester_DM").level > 0);
     }
 
     [Fact]
