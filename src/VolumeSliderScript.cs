@@ -44,5 +44,7 @@ public class VolumeSliderScript : MonoBehaviour {
 				changeThis = false;
 			}
 		}
+		//While the cabel is off, 2 (out of the slider's range) makes the next plug give channel 4's volume, as SoloButton does
+		else savedVolumeValueCabelOn = 2f;
 	}
 }

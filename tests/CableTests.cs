@@ -9,8 +9,9 @@ public class CableTests : SceneTest
     [Fact]
     public void SequencerCableTakesChannelFourAndGivesItBack()
     {
-        Run("send " + Chanel(4) + " NextLoop", "press " + Chanel(4), "frames 1", "press CableToSeq/Plug");
+        Run("send " + Chanel(4) + " NextLoop", "press " + Chanel(4), "press Line Anchor4/Mute4", "frames 1", "press CableToSeq/Plug", "frames 2");
         Assert.Equal("seq-on", Get<UISprite>("CableToSeq").spriteName);
+        Assert.All(Enumerable.Range(1, 5), i => Assert.Equal(0f, Get<AudioSource>("Preset" + i).volume));
         Assert.Equal(new[] { "SEQ", "INP" }, new[] { Get<UILabel>(Chanel(4) + "/LabelPr").text, Get<UILabel>(Chanel(4) + "/LabelSt").text });
         Assert.Equal(red, Get<UILabel>(Chanel(4) + "/LabelPr").color);
         Assert.False(Get<AudioSource>(Chanel(4)).isPlaying);
