@@ -34,8 +34,17 @@ public class Mixer : MonoBehaviour
 
         // get output clip frequency
 		sampleRate = AudioSettings.outputSampleRate;
-        // Counts channels from the speaker mode enum value, so buffers are sized from it.
-        channels = (int)AudioSettings.speakerMode;
+        // Counts the output channels of the speaker mode (its enum value is not the count); buffers are
+        // sized from it.
+        switch (AudioSettings.speakerMode)
+        {
+            case AudioSpeakerMode.Mono:         channels = 1; break;
+            case AudioSpeakerMode.Quad:         channels = 4; break;
+            case AudioSpeakerMode.Surround:     channels = 5; break;
+            case AudioSpeakerMode.Mode5point1:  channels = 6; break;
+            case AudioSpeakerMode.Mode7point1:  channels = 8; break;
+            default:                            channels = 2; break;
+        }
         
         // add and initialise new audio source attached to this game object
 		gameObject.AddComponent<AudioSource>();
@@ -47,8 +56,8 @@ public class Mixer : MonoBehaviour
 
 		// create list of audio sources
 		aSource_go		= new List<GameObject>();
-        // A source on a root object is added twice, once directly and once among its children,
-        // because GetComponentsInChildren includes the root.
+        // A source on a root object is added once, directly: GetComponentsInChildren includes the
+        // root, so the children's loop skips it.
         if(channel_sources != null)
 		foreach(GameObject go in channel_sources)
 		{
@@ -60,7 +69,8 @@ public class Mixer : MonoBehaviour
 			AudioSource[] audios	= go.GetComponentsInChildren<AudioSource>(true);
 			if(audios  != null && audios.Length > 0)
 				foreach(AudioSource audio in audios)
-					aSource_go.Add (audio.gameObject);
+					if(audio.gameObject != go)
+						aSource_go.Add (audio.gameObject);
 		}
 
 		// get number of audio sources in list
@@ -68,15 +78,17 @@ public class Mixer : MonoBehaviour
 
 		if(num_channels > 0)
 		{
-			// Overwrites any levels set in the inspector; every channel starts at 1.
-			channel_levels			= new float[num_channels];	// audio source level variables (individually fadeable in inspector (optional))
+			// Keeps the levels set in the inspector; every other channel starts at 1.
+			int given				= channel_levels == null ? 0 : channel_levels.Length;
+			System.Array.Resize(ref channel_levels, num_channels);	// audio source level variables (individually fadeable in inspector (optional))
 			//channels initialised = num_channels x channels in clip x buffer length
 			channels_data			= new float[num_channels][];
 
 			for(int i = 0; i < num_channels; i++)
 			{
 				//default channel level = 1
-				channel_levels[i]		= 1.0f;				
+				if(i >= given)
+					channel_levels[i]	= 1.0f;				
 				// initialise channel data buffer
 				channels_data[i] = new float[channels*buffer_length];
 				// initialise channel data script on audio source object
@@ -102,15 +114,15 @@ public class Mixer : MonoBehaviour
 		// get number of audio sources in list
 		num_channels	= aSource_go.Count;
 
-		// re-initialise channel variables
-		channel_levels				= new float[num_channels];
-		// New buffers replace the old ones, so all levels reset to 1 and any earlier level changes
-		// are lost.
+		// re-initialise channel variables: earlier levels are kept, new channels start at 1
+		int given					= channel_levels == null ? 0 : channel_levels.Length;
+		System.Array.Resize(ref channel_levels, num_channels);
 		channels_data			= new float[num_channels][];
 
 		for(int i = 0; i < num_channels; i++)
         {
-            channel_levels[i] = 1.0f;
+            if (i >= given)
+                channel_levels[i] = 1.0f;
             channels_data[i] = new float[channels * buffer_length];
         }
 
@@ -129,7 +141,8 @@ public class Mixer : MonoBehaviour
 		AudioSource[] audios	= go.GetComponentsInChildren<AudioSource>(true);
 		if(audios  != null && audios.Length > 0)
 			foreach(AudioSource audio in audios)
-				aSource_go.Add (audio.gameObject);
+				if(audio.gameObject != go)
+					aSource_go.Add (audio.gameObject);
 
 		// initialise channel data script on each added audio source object
 		for(int i = num_channels; i < aSource_go.Count; i++)
@@ -138,13 +151,15 @@ public class Mixer : MonoBehaviour
 		// get number of audio sources in list
 		num_channels	= aSource_go.Count;
 
-		// re-initialise channel variables
-		channel_levels				= new float[num_channels];
+		// re-initialise channel variables: earlier levels are kept, new channels start at 1
+		int given					= channel_levels == null ? 0 : channel_levels.Length;
+		System.Array.Resize(ref channel_levels, num_channels);
 		channels_data				= new float[num_channels][];
 
 		for(int i = 0; i < num_channels; i++)
         {
-            channel_levels[i] = 1.0f;
+            if (i >= given)
+                channel_levels[i] = 1.0f;
             channels_data[i] = new float[channels * buffer_length];
         }
 

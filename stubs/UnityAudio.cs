@@ -5,14 +5,25 @@ using System;
 
 namespace UnityEngine
 {
-    public enum AudioSpeakerMode { Mono = 1, Stereo = 2 }
+    public enum AudioSpeakerMode { Mono = 1, Stereo = 2, Quad = 3, Surround = 4, Mode5point1 = 5, Mode7point1 = 6 }
 
     public enum FFTWindow { BlackmanHarris }
 
     public static class AudioSettings
     {
         public static int outputSampleRate => 44100;
-        public static AudioSpeakerMode speakerMode => AudioSpeakerMode.Stereo;
+        public static AudioSpeakerMode speakerMode { get; set; } = AudioSpeakerMode.Stereo;
+
+        // How many channels the output's blocks interleave in this speaker mode.
+        internal static int outputChannels => speakerMode switch
+        {
+            AudioSpeakerMode.Mono => 1,
+            AudioSpeakerMode.Quad => 4,
+            AudioSpeakerMode.Surround => 5,
+            AudioSpeakerMode.Mode5point1 => 6,
+            AudioSpeakerMode.Mode7point1 => 8,
+            _ => 2
+        };
 
         public static void GetDSPBufferSize(out int bufferLength, out int numBuffers)
         {
@@ -67,7 +78,7 @@ namespace UnityEngine
         internal void Render()
         {
             AudioSettings.GetDSPBufferSize(out int length, out _);
-            int channels = (int)AudioSettings.speakerMode;
+            int channels = AudioSettings.outputChannels;
             float[] data = new float[length * channels];
             float[] gain = { Math.Min(1f, 1f - pan) * volume, Math.Min(1f, 1f + pan) * volume };
             double step = clip == null ? 0 : pitch * clip.frequency / AudioSettings.outputSampleRate;
@@ -84,7 +95,7 @@ namespace UnityEngine
                     }
                 }
                 for (int c = 0; c < channels; c++)
-                    data[i * channels + c] = clip.Sample((int)playPosition, c) * gain[c];
+                    data[i * channels + c] = clip.Sample((int)playPosition, c) * gain[Math.Min(c, 1)];
                 playPosition += step;
             }
             foreach (Component c in gameObject.components.ToArray())
@@ -99,7 +110,7 @@ namespace UnityEngine
             float[] spectrum = new float[numSamples];
             if (lastBlock == null)
                 return spectrum;
-            int channels = (int)AudioSettings.speakerMode, size = 2 * numSamples, start = lastBlock.Length / channels - size;
+            int channels = AudioSettings.outputChannels, size = 2 * numSamples, start = lastBlock.Length / channels - size;
             double[] w = new double[size];
             double wsum = 0;
             for (int j = 0; j < size; j++)

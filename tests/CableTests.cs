@@ -60,6 +60,7 @@ public class CableTests : SceneTest
     [Fact]
     public void TheSequencerIsHeardOnlyThroughItsMixerWhileAStepSounds()
     {
+        Assert.Equal(5, Get<Mixer>("Harvester_DM").num_channels);
         Run("press LineWidget1/Elem1", "press PlayButton", "frames 37");
         Assert.True(Get<Mixer>("Harvester_DM").level > 0);
         Assert.True(Get<AudioSource>("Preset1").isPlaying);
@@ -72,14 +73,32 @@ public class CableTests : SceneTest
     public void SourcesAddedAtRunTimeAreSummedIntoTheLevel()
     {
         Mixer mixer = Get<Mixer>("Harvester_DM");
-        GameObject hierarchy = new GameObject("Added");
+        GameObject hierarchy = Constant(new GameObject("Added"), 0.25f);
         Constant(new GameObject("Half"), 0.5f).transform.parent = hierarchy.transform;
         mixer.AddHierarchyWithAudioSources(hierarchy);
         Run("frames 2");
-        Assert.Equal(0.5f, mixer.level, 3);
+        Assert.Equal(7, mixer.num_channels);
+        Assert.Equal(0.75f, mixer.level, 3);
+        mixer.channel_levels[6] = 0.5f;
         mixer.AddAudioSourceGameobject(Constant(new GameObject("Quarter"), 0.25f));
         Run("frames 2");
         Assert.Equal(0.75f, mixer.level, 3);
+    }
+
+    [Fact]
+    public void A51OutputIsMixedOnAllItsChannels()
+    {
+        AudioSettings.speakerMode = AudioSpeakerMode.Mode5point1;
+        try
+        {
+            FreshStart();
+            Run("press LineWidget1/Elem1", "press PlayButton", "frames 37");
+            Assert.True(Get<Mixer>("Harvester_DM").level > 0);
+        }
+        finally
+        {
+            AudioSettings.speakerMode = AudioSpeakerMode.Stereo;
+        }
     }
 
     static GameObject Constant(GameObject go, float value)

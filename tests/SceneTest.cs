@@ -12,7 +12,7 @@ public abstract class SceneTest
     protected readonly Player player = FreshStart();
 
     // As a new run of the program: the scripts' static fields back at their defaults, then the scene.
-    static Player FreshStart()
+    protected static Player FreshStart()
     {
         foreach (Type type in typeof(ButtonEngine).Assembly.GetTypes())
             foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
