@@ -98,14 +98,14 @@ public class ButtonEngine : MonoBehaviour
             if (changeLoop)
             {
                 changeLoop = false;
-                ButtonEngine TV;
+                ButtonEngine lineEngine;
                 for (int i = 1; i <= 5; i++)
                 {
-                    TV = GameObject.Find("Line Anchor" + i).transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").GetComponent<ButtonEngine>();
+                    lineEngine = GameObject.Find("Line Anchor" + i).transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").GetComponent<ButtonEngine>();
                 Transform btnSlideTransform = GameObject.Find("Line Anchor" + i).transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button");
                     // chanelActive here is this channel's flag, not the other channel's, so
                     // nothing restarts when this channel is stopped.
-                    if (TV != gameObject.GetComponent < ButtonEngine>() &&
+                    if (lineEngine != gameObject.GetComponent < ButtonEngine>() &&
                         chanelActive == true &&
                         btnSlideTransform.GetComponent<AudioSource>().isPlaying == true)
                     {
@@ -145,9 +145,9 @@ public class ButtonEngine : MonoBehaviour
                 //Фикс бага, запускающего только первый луп после перезагрузки сцены
                 for (int i = 1; i <= 5; i++)
                 {
-                    ButtonEngine TBScript = GameObject.Find("Line Anchor" + i).transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").GetComponent<ButtonEngine>();
+                    ButtonEngine lineEngine = GameObject.Find("Line Anchor" + i).transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").GetComponent<ButtonEngine>();
                     Transform btnSlideTransform = GameObject.Find("Line Anchor" + i).transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button");
-                    if (TBScript != this.GetComponent<ButtonEngine>() && chanelActive == true && btnSlideTransform.GetComponent<AudioSource>().isPlaying == true)
+                    if (lineEngine != this.GetComponent<ButtonEngine>() && chanelActive == true && btnSlideTransform.GetComponent<AudioSource>().isPlaying == true)
                     {
                         btnSlideTransform.GetComponent<AudioSource>().Stop();
                         btnSlideTransform.GetComponent<AudioSource>().Play();

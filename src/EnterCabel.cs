@@ -7,10 +7,10 @@ using UnityEngine;
 public class EnterCabel : MonoBehaviour
 {
     public int cabelCode;
-    private string savedLabelSt1;
-    private string savedLabelPr1;
-    private string savedLabelSt2;
-    private string savedLabelPr2;
+    private string savedLabelSt5;
+    private string savedLabelPr5;
+    private string savedLabelSt4;
+    private string savedLabelPr4;
 
     void Start()
     {
@@ -39,8 +39,8 @@ public class EnterCabel : MonoBehaviour
 
                     // Keeps channel 4's labels before overwriting them so unplugging can put them
                     // back.
-                    savedLabelPr2 = GameObject.Find("Line Anchor4").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelPr").GetComponent<UILabel>().text;
-                    savedLabelSt2 = GameObject.Find("Line Anchor4").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelSt").GetComponent<UILabel>().text;
+                    savedLabelPr4 = GameObject.Find("Line Anchor4").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelPr").GetComponent<UILabel>().text;
+                    savedLabelSt4 = GameObject.Find("Line Anchor4").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelSt").GetComponent<UILabel>().text;
 
                     GameObject.Find("Line Anchor4").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelPr").GetComponent<UILabel>().text = "SEQ";
                     // Red labels mark a channel taken over by a cable; green marks it as free
@@ -60,8 +60,8 @@ public class EnterCabel : MonoBehaviour
 
                     // Puts back the labels saved when the cable was plugged in. These live on this
                     // instance, so plug and unplug must happen on the same object.
-                    GameObject.Find("Line Anchor4").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelPr").GetComponent<UILabel>().text = savedLabelPr2;
-                    GameObject.Find("Line Anchor4").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelSt").GetComponent<UILabel>().text = savedLabelSt2;
+                    GameObject.Find("Line Anchor4").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelPr").GetComponent<UILabel>().text = savedLabelPr4;
+                    GameObject.Find("Line Anchor4").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelSt").GetComponent<UILabel>().text = savedLabelSt4;
 
                     GameObject.Find("Line Anchor4").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelPr").GetComponent<UILabel>().color = new Color(44f / 255f, 255f / 255f, 0f / 255f);
                     GameObject.Find("Line Anchor4").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelSt").GetComponent<UILabel>().color = new Color(44f / 255f, 255f / 255f, 0f / 255f);
@@ -79,8 +79,8 @@ public class EnterCabel : MonoBehaviour
 
                     // Keeps channel 5's labels before overwriting them so unplugging can put them
                     // back.
-                    savedLabelPr1 = GameObject.Find("Line Anchor5").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelPr").GetComponent<UILabel>().text;
-                    savedLabelSt1 = GameObject.Find("Line Anchor5").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelSt").GetComponent<UILabel>().text;
+                    savedLabelPr5 = GameObject.Find("Line Anchor5").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelPr").GetComponent<UILabel>().text;
+                    savedLabelSt5 = GameObject.Find("Line Anchor5").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelSt").GetComponent<UILabel>().text;
 
                     GameObject.Find("Line Anchor5").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelPr").GetComponent<UILabel>().text = "PIANO";
                     GameObject.Find("Line Anchor5").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelPr").GetComponent<UILabel>().color = new Color(235f / 255f, 20f / 255f, 0f / 255f);
@@ -97,8 +97,8 @@ public class EnterCabel : MonoBehaviour
                     GLOBAL_VARIABLES.cabelPianoOn = false;
 
                     // Puts back the saved labels from the earlier plug on this same instance.
-                    GameObject.Find("Line Anchor5").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelPr").GetComponent<UILabel>().text = savedLabelPr1;
-                    GameObject.Find("Line Anchor5").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelSt").GetComponent<UILabel>().text = savedLabelSt1;
+                    GameObject.Find("Line Anchor5").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelPr").GetComponent<UILabel>().text = savedLabelPr5;
+                    GameObject.Find("Line Anchor5").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelSt").GetComponent<UILabel>().text = savedLabelSt5;
 
                     GameObject.Find("Line Anchor5").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelPr").GetComponent<UILabel>().color = new Color(44f / 255f, 255f / 255f, 0f / 255f);
                     GameObject.Find("Line Anchor5").transform.FindChild("VerticalSliderB").transform.FindChild("VerticalSliderB_button").transform.FindChild("LabelSt").GetComponent<UILabel>().color = new Color(44f / 255f, 255f / 255f, 0f / 255f);

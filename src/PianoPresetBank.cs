@@ -57,31 +57,31 @@ public class PianoPresetBank : MonoBehaviour
         {
             // Every object tagged "k" must carry both an AudioSource and a PianoPresetBank, or
             // GetComponent returns null here.
-            GameObject[] kick_for_PresetBankClass = GameObject.FindGameObjectsWithTag("k");
+            GameObject[] keys = GameObject.FindGameObjectsWithTag("k");
 
-            for (int n = 0; n < kick_for_PresetBankClass.Length; n++)
+            for (int n = 0; n < keys.Length; n++)
             {
-                kick_for_PresetBankClass[n].GetComponent<AudioSource>().clip = kick_for_PresetBankClass[n].GetComponent<PianoPresetBank>().preset2;
+                keys[n].GetComponent<AudioSource>().clip = keys[n].GetComponent<PianoPresetBank>().preset2;
             }
         }
 
         if (PN == 1)
         {
-            GameObject[] kick_for_PresetBankClass = GameObject.FindGameObjectsWithTag("k");
+            GameObject[] keys = GameObject.FindGameObjectsWithTag("k");
 
-            for (int n = 0; n < kick_for_PresetBankClass.Length; n++)
+            for (int n = 0; n < keys.Length; n++)
             {
-                kick_for_PresetBankClass[n].GetComponent<AudioSource>().clip = kick_for_PresetBankClass[n].GetComponent<PianoPresetBank>().preset1;
+                keys[n].GetComponent<AudioSource>().clip = keys[n].GetComponent<PianoPresetBank>().preset1;
             }
         }
 
         if (PN == 3)
         {
-            GameObject[] kick_for_PresetBankClass = GameObject.FindGameObjectsWithTag("k");
+            GameObject[] keys = GameObject.FindGameObjectsWithTag("k");
 
-            for (int n = 0; n < kick_for_PresetBankClass.Length; n++)
+            for (int n = 0; n < keys.Length; n++)
             {
-                kick_for_PresetBankClass[n].GetComponent<AudioSource>().clip = kick_for_PresetBankClass[n].GetComponent<PianoPresetBank>().preset3;
+                keys[n].GetComponent<AudioSource>().clip = keys[n].GetComponent<PianoPresetBank>().preset3;
             }
         }
 

@@ -5,7 +5,7 @@ public class PitchSliderScript : MonoBehaviour {
 
 	//As all values absolute they need to be compered when AdditionalPlugins slider comes into action
 	//PitchSlider service value as it is a slider, it changes itself in a value
-	private float savedVolumeValue;
+	private float savedPitchValue;
 	//Link to butts of all sliders
 	private UISlider MyOwnSlider;
 	//Service values to store value
@@ -18,14 +18,14 @@ public class PitchSliderScript : MonoBehaviour {
 		//We need it to compare the changes
 		MyOwnSlider = gameObject.GetComponent<UISlider>();
 		// The starting value is stored so the first frame does not count as a change.
-		savedVolumeValue = MyOwnSlider.value;
+		savedPitchValue = MyOwnSlider.value;
 	}
 	
 	// Update is called once per frame
 	void Update () {
 
 		//we determinate the change of values from a slider value
-		if(savedVolumeValue != MyOwnSlider.value){
+		if(savedPitchValue != MyOwnSlider.value){
 
 			//We take all pianos(clips) and plyng with value to make it works
 			for(int i = 1; i <= 5; i++){		
@@ -37,7 +37,7 @@ public class PitchSliderScript : MonoBehaviour {
 				//Add pitch value which is comes from the slider by .5
 		GameObject.Find("Preset"+i).GetComponent<AudioSource>().pitch = MyOwnSlider.value + 0.5f;
 				//Refresh service value to determinate changes in a slider
-				savedVolumeValue = MyOwnSlider.value;
+				savedPitchValue = MyOwnSlider.value;
 				}		
 			}
 		}

@@ -64,26 +64,26 @@ public class RecordListSystem : MonoBehaviour {
 	//Creating new lines with personal music types and names
 	public GameObject CreateLine(int counter){
 		// Each new line is placed relative to LastLine, so lines must be created in order.
-		GameObject tempObjectObj = NGUITools.AddChild( gameObject, LinePrefab);
+		GameObject newLine = NGUITools.AddChild( gameObject, LinePrefab);
 		if(LastLine == null){
 				//The first line is put at the position of the start line
-				tempObjectObj.transform.localPosition = new Vector3
+				newLine.transform.localPosition = new Vector3
 				(FIRST_ELEM_COORD_X,StartLineObj.transform.localPosition.y,0);
 			} else {
 				//Every next line goes one line height below the last one
-				tempObjectObj.transform.localPosition = new Vector3
+				newLine.transform.localPosition = new Vector3
 				(FIRST_ELEM_COORD_X,LastLine.transform.localPosition.y - LINE_HEIGHT,0);
 			}
 		
 		//Fill it with informative music type and name
-		tempObjectObj.GetComponent<UILabel>().text = "" + loopLabelSt[counter] + "  " + loopLabelPr[counter];
-		tempObjectObj.GetComponent<LineScript>().lineMusicName = "" + loopLabelPr[counter];
-		tempObjectObj.GetComponent<LineScript>().lineMusicStyle = "" + loopLabelSt[counter];
+		newLine.GetComponent<UILabel>().text = "" + loopLabelSt[counter] + "  " + loopLabelPr[counter];
+		newLine.GetComponent<LineScript>().lineMusicName = "" + loopLabelPr[counter];
+		newLine.GetComponent<LineScript>().lineMusicStyle = "" + loopLabelSt[counter];
 		//Here we take a music from a pool to work with it
-		tempObjectObj.GetComponent<LineScript>().soundLine = transform.parent.parent.FindChild("VerticalSliderB").FindChild("VerticalSliderB_button").GetComponent<ButtonEngine>().soundBase[counter];
+		newLine.GetComponent<LineScript>().soundLine = transform.parent.parent.FindChild("VerticalSliderB").FindChild("VerticalSliderB_button").GetComponent<ButtonEngine>().soundBase[counter];
 	
-		LastLine = tempObjectObj;
+		LastLine = newLine;
 		//Return  thi for future
-		return tempObjectObj;
+		return newLine;
 	}
 }

@@ -33,14 +33,14 @@ public class VolumeSliderScript : MonoBehaviour {
 		//While the cabel is on, channel 4 of the mixer gives the volume
 		if(GLOBAL_VARIABLES.cabelSeqOn){
 			Transform chanel = GameObject.Find("Line Anchor4").transform.FindChild("VerticalSliderB");
-			float temp = 0;
+			float volume = 0;
 			if(chanel.FindChild("VerticalSliderB_button").GetComponent<ButtonEngine>().chanelHaveSound)
-				temp = chanel.FindChild("VerticalSliderB_slider").GetComponent<UISlider>().value * GameObject.Find("MasterVolume").GetComponent<UISlider>().value;
-			if(savedVolumeValueCabelOn != temp || changeThis){
+				volume = chanel.FindChild("VerticalSliderB_slider").GetComponent<UISlider>().value * GameObject.Find("MasterVolume").GetComponent<UISlider>().value;
+			if(savedVolumeValueCabelOn != volume || changeThis){
 				for(int i = 1; i <= 5; i++){
-					GameObject.Find("Preset"+i).GetComponent<AudioSource>().volume = temp;
+					GameObject.Find("Preset"+i).GetComponent<AudioSource>().volume = volume;
 				}
-				savedVolumeValueCabelOn = temp;
+				savedVolumeValueCabelOn = volume;
 				changeThis = false;
 			}
 		}
