@@ -29,9 +29,8 @@ public class ArrowForSeqPreset : MonoBehaviour {
 			transform.parent.transform.parent.GetComponent<PresetChangeScript>().ChangeClip();
 			
 			//SECOND. Then change a name of a preset to a texture on a scene
-			PresetName tempPresetChanger = transform.parent.FindChild("PresetName").GetComponent<PresetName>();
 			// Runs after ChangeClip so the label shows the new preset.
-			tempPresetChanger.ChangeName();
+			transform.parent.FindChild("PresetName").GetComponent<PresetName>().ChangeName();
 			}
 		}
 }

@@ -128,7 +128,6 @@ public class CommonTweenScale : MonoBehaviour {
     /// </summary>
     void MinimizeMixer(GameObject GO)
     {
-        float Width = GameObject.Find("BG_texture").GetComponent<UITexture>().width;
         GO.GetComponent<TweenPosition>().to = new Vector3(0, -100, 0);
 
         

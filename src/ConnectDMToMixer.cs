@@ -48,13 +48,11 @@ public class ConnectDMToMixer : MonoBehaviour {
     private float setPan(float pn) //  выставляет значение "панорамы" канала в зависимости от значения поля pan 
     {
         // Same mappings as ButtonEngine: pan 0..1 to -1..1, pitch 0..1 to 0.5..1.5.
-        float result = 2 * (pn - 0.5f);
-        return result;
+        return 2 * (pn - 0.5f);
     }
 
     private float setPitch(float pch)
     {
-        float result = pch + 0.5f;
-        return result;
+        return pch + 0.5f;
     }
 }

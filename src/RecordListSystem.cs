@@ -76,9 +76,9 @@ public class RecordListSystem : MonoBehaviour {
 			}
 		
 		//Fill it with informative music type and name
-		newLine.GetComponent<UILabel>().text = "" + loopLabelSt[counter] + "  " + loopLabelPr[counter];
-		newLine.GetComponent<LineScript>().lineMusicName = "" + loopLabelPr[counter];
-		newLine.GetComponent<LineScript>().lineMusicStyle = "" + loopLabelSt[counter];
+		newLine.GetComponent<UILabel>().text = loopLabelSt[counter] + "  " + loopLabelPr[counter];
+		newLine.GetComponent<LineScript>().lineMusicName = loopLabelPr[counter];
+		newLine.GetComponent<LineScript>().lineMusicStyle = loopLabelSt[counter];
 		//Here we take a music from a pool to work with it
 		newLine.GetComponent<LineScript>().soundLine = transform.parent.parent.FindChild("VerticalSliderB").FindChild("VerticalSliderB_button").GetComponent<ButtonEngine>().soundBase[counter];
 	
