@@ -25,10 +25,10 @@ public class ArrowForSeqPreset : MonoBehaviour {
 			// An ad is requested on each arrow press.
 			AMEvents.Ad.Interstitial.ShowInterstitial();
 			
-			//FIRST. Change preset number first
+			//Change preset number first
 			transform.parent.transform.parent.GetComponent<PresetChangeScript>().ChangeClip();
 			
-			//SECOND. Then change a name of a preset to a texture on a scene
+			//Then change a name of a preset to a texture on a scene
 			// Runs after ChangeClip so the label shows the new preset.
 			transform.parent.FindChild("PresetName").GetComponent<PresetName>().ChangeName();
 			}

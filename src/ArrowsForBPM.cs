@@ -17,7 +17,7 @@ public class ArrowsForBPM : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Steps of 5 keep the tempo within 55 to 185 from a start of 100.
+	/// Steps of 5 keep the tempo within 60 to 180 from a start of 100.
 	/// </summary>
 	void OnPress(bool pressed){
 		
@@ -28,7 +28,7 @@ public class ArrowsForBPM : MonoBehaviour {
 				if(BPMScript.BPM_Value > 60)
 					BPMScript.BPM_Value -= 5;
 				
-			// The checks are before the step, so the value can end 5 past each limit.
+			// The checks are before the step, so the value stops at each limit.
 			if(arrowCode == 2)
 				//When it is a right direction, we increase number by one step equals to 5
 				if(BPMScript.BPM_Value < 180)

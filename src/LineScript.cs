@@ -44,11 +44,11 @@ public class LineScript : MonoBehaviour {
 			// An interstitial is requested on every press, before the selection is applied.
 			AMEvents.Ad.Interstitial.ShowInterstitial();
 
-			//FIRST. Fills the UI slider with name and type of music
+			//Fills the UI slider with name and type of music
 			musicName.text = lineMusicName;
 			musicStyle.text = lineMusicStyle;
 
-			//SECOND. Checks current status of a music-box engine and switch the music for a chousen piano
+			//Checks current status of a music-box engine and switch the music for a chousen piano
 			if(soundEngine.isPlaying){
 			// A playing source is restarted so the new clip is heard at once; a stopped one only
 			// takes the clip and stays silent.
@@ -58,17 +58,17 @@ public class LineScript : MonoBehaviour {
 			}
 			else soundEngine.clip = soundLine;
 
-			//THIRD. Tells for slider to open a list after selection of a musical piece
+			//Tells for slider to open a list after selection of a musical piece
 			MenuCaller.GetComponent<MenuCaller>().OnPress(true);			
 			
-			//Forth. Calm the mouse after selection and switches off the player sound when need
+			//Calm the mouse after selection and switches off the player sound when need
 			MenuCaller.GetComponent<ButtonPressScript>().OnPress(true);
 			// Press then release is simulated so the button ends in its released state.
 			MenuCaller.GetComponent<ButtonPressScript>().OnPress(false);
 			MenuCaller.GetComponent<StateOfTheElement>().OnPress(true);
 			MenuCaller.GetComponent<StateOfTheElement>().OnPress(false);
 
-			//FIFTH. Sync musicbox on the play_button to play the same drum
+			//Sync musicbox on the play_button to play the same drum
 			if(soundEngine.isPlaying){
 			// Only engines already playing are restarted, so all of them begin their clips
 			// together with the newly chosen sound.
